@@ -1,0 +1,6 @@
+namespace TbcLauncherWpf;
+
+/// <summary>
+/// BytesPerSecond is the current transfer rate for the same download.
+/// </summary>
+public sealed record DownloadProgress(long BytesDownloaded, long TotalBytes, double BytesPerSecond);
